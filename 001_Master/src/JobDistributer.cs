@@ -1,0 +1,42 @@
+using System.Threading;
+using Master.ServiceReference;
+
+namespace Master
+{
+    public class JobDistributer
+    {
+        JobPerformerClient jobPerformerClient = new JobPerformerClient();
+        int threadCount = 0;
+        int hasErrorOccured = 0;
+        int statusNoError = 0;
+        public int ThreadCount
+        {
+            get { return threadCount; }
+        }
+        public int HasErrorOccured
+        {
+            get { return hasErrorOccured; }
+        }
+        public JobDistributer()
+        {
+            jobPerformerClient.SaveEntriesCompleted += new System.EventHandler<SaveEntriesCompletedEventArgs>(jobPerformerClient_SaveEntriesCompleted);
+        }
+
+        void jobPerformerClient_SaveEntriesCompleted(object sender, SaveEntriesCompletedEventArgs e)
+        {
+            Interlocked.Decrement(ref threadCount);
+            if (hasErrorOccured != statusNoError)
+                return;
+            bool isSuccessful = e.Result;
+            if (!isSuccessful)
+                Interlocked.Increment(ref hasErrorOccured);
+
+        }
+
+        public void RequestExecution(int fileId, string message, int count)
+        {
+            Interlocked.Increment(ref threadCount);
+            jobPerformerClient.SaveEntriesAsync(fileId, message, count);
+        }
+    }
+}

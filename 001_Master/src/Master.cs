@@ -1,0 +1,29 @@
+using System.ServiceModel;
+
+namespace Master
+{
+    public class Master:IMaster
+    {
+        public void Init(string fileName)
+        {
+            QuantumIdentifier quantumIdentifier = new QuantumIdentifier();
+            quantumIdentifier.ParseFile(fileName);
+        }
+        
+    }
+
+    [ServiceContract]
+    public interface IMaster
+    {
+        [OperationContract]
+        void Init(string fileName);
+    }
+
+     
+    public enum Status
+    {
+        InProgress =0 ,
+        Error=1 , 
+        Success=2
+    }
+}
