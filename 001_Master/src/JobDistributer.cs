@@ -5,7 +5,6 @@ namespace Master
 {
     public class JobDistributer
     {
-        JobPerformerClient jobPerformerClient = new JobPerformerClient();
         int threadCount = 0;
         int hasErrorOccured = 0;
         int statusNoError = 0;
@@ -17,11 +16,6 @@ namespace Master
         {
             get { return hasErrorOccured; }
         }
-        public JobDistributer()
-        {
-            jobPerformerClient.SaveEntriesCompleted += new System.EventHandler<SaveEntriesCompletedEventArgs>(jobPerformerClient_SaveEntriesCompleted);
-        }
-
         void jobPerformerClient_SaveEntriesCompleted(object sender, SaveEntriesCompletedEventArgs e)
         {
             Interlocked.Decrement(ref threadCount);
@@ -36,6 +30,9 @@ namespace Master
         public void RequestExecution(int fileId, string message, int count)
         {
             Interlocked.Increment(ref threadCount);
+            // One client a call: Mono's proxy cannot carry two outstanding calls on one channel.
+            JobPerformerClient jobPerformerClient = new JobPerformerClient();
+            jobPerformerClient.SaveEntriesCompleted += new System.EventHandler<SaveEntriesCompletedEventArgs>(jobPerformerClient_SaveEntriesCompleted);
             jobPerformerClient.SaveEntriesAsync(fileId, message, count);
         }
     }
