@@ -4,7 +4,7 @@ using MySqlConnector;
 
 namespace System.Data.SqlClient
 {
-    public class SqlConnection
+    public class SqlConnection : IDisposable
     {
         internal readonly MySqlConnection Connection;
 
@@ -31,6 +31,11 @@ namespace System.Data.SqlClient
         public void Open()
         {
             Connection.Open();
+        }
+
+        public void Dispose()
+        {
+            Connection.Dispose();
         }
     }
 

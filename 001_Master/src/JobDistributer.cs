@@ -18,13 +18,13 @@ namespace Master
         }
         void jobPerformerClient_SaveEntriesCompleted(object sender, SaveEntriesCompletedEventArgs e)
         {
+            if (hasErrorOccured == statusNoError)
+            {
+                bool isSuccessful = e.Error == null && e.Result;
+                if (!isSuccessful)
+                    Interlocked.Increment(ref hasErrorOccured);
+            }
             Interlocked.Decrement(ref threadCount);
-            if (hasErrorOccured != statusNoError)
-                return;
-            bool isSuccessful = e.Result;
-            if (!isSuccessful)
-                Interlocked.Increment(ref hasErrorOccured);
-
         }
 
         public void RequestExecution(int fileId, string message, int count)

@@ -15,17 +15,26 @@ namespace Master
         {
             fileId = InsertFileInfo(fileName);
             string line;
-            System.IO.StreamReader file = new System.IO.StreamReader(fileName);
             string message = string.Empty;
             int count = 0;
-            while ((line = file.ReadLine()) != null)
+            try
             {
-                message = line.Split(',')[0];
-                count = int.Parse(line.Split(',')[1]);
-                jobDistributer.RequestExecution(fileId, message, count);
+                using (System.IO.StreamReader file = new System.IO.StreamReader(fileName))
+                {
+                    while ((line = file.ReadLine()) != null)
+                    {
+                        message = line.Split(',')[0];
+                        count = int.Parse(line.Split(',')[1]);
+                        jobDistributer.RequestExecution(fileId, message, count);
 
+                    }
+                }
             }
-            file.Close();
+            catch (Exception)
+            {
+                UpdateFileStatus(fileId, Status.Error);
+                throw;
+            }
             while (true)
             {
                 Thread.Sleep(1000);
@@ -41,20 +50,24 @@ namespace Master
         public int InsertFileInfo(string fileName)
         {
             string sqlQuery = string.Format("Insert Into FileMaster(FileName,Status) Values(@fileName,{0}); Select @@Identity;", (int)Status.InProgress);
-            SqlConnection connection = new SqlConnection(connectionString);
-            SqlCommand command = new SqlCommand(sqlQuery, connection);
-            command.Parameters.AddWithValue("@fileName", fileName ?? string.Empty);
-            connection.Open();
-            return int.Parse(command.ExecuteScalar().ToString());
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            {
+                SqlCommand command = new SqlCommand(sqlQuery, connection);
+                command.Parameters.AddWithValue("@fileName", fileName ?? string.Empty);
+                connection.Open();
+                return int.Parse(command.ExecuteScalar().ToString());
+            }
         }
 
         public void UpdateFileStatus(int fileId, Status status)
         {
             string sqlQuery = string.Format("Update FileMaster  Set Status = {0} Where FileId = {1}", (int)status, fileId);
-            SqlConnection connection = new SqlConnection(connectionString);
-            SqlCommand command = new SqlCommand(sqlQuery, connection);
-            connection.Open();
-            command.ExecuteNonQuery();
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            {
+                SqlCommand command = new SqlCommand(sqlQuery, connection);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
         }
     }
 }

@@ -22,20 +22,22 @@ namespace Worker
             try
             {
                 string query = "Insert Into Messages(Message,fileId) Values (@message,@fileId)";
-                SqlConnection dbconnection = new SqlConnection(connectionString);
-                SqlCommand command = new SqlCommand(query, dbconnection);
-                command.Parameters.AddWithValue("@message", message ?? string.Empty);
-                command.Parameters.AddWithValue("@fileId", fileId);
-
-                for (int i = 0; i < count; i++)
+                using (SqlConnection dbconnection = new SqlConnection(connectionString))
                 {
-                    if (dbconnection.State == ConnectionState.Closed)
-                        dbconnection.Open();
+                    SqlCommand command = new SqlCommand(query, dbconnection);
+                    command.Parameters.AddWithValue("@message", message ?? string.Empty);
+                    command.Parameters.AddWithValue("@fileId", fileId);
 
-                    int result = command.ExecuteNonQuery();
+                    for (int i = 0; i < count; i++)
+                    {
+                        if (dbconnection.State == ConnectionState.Closed)
+                            dbconnection.Open();
 
-                    if (result == 0) // If result is greater than 0 meaning something is affected.
-                        return false;
+                        int result = command.ExecuteNonQuery();
+
+                        if (result == 0) // If result is greater than 0 meaning something is affected.
+                            return false;
+                    }
                 }
             }
             catch (Exception)
