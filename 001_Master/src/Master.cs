@@ -6,8 +6,8 @@ namespace Master
     {
         public void Init(string fileName)
         {
-            QuantumIdentifier quantumIdentifier = new QuantumIdentifier();
-            quantumIdentifier.ParseFile(fileName);
+            FileProcessor fileProcessor = new FileProcessor();
+            fileProcessor.ParseFile(fileName);
         }
         
     }

@@ -5,7 +5,7 @@ using System.Threading;
 
 namespace Master
 {
-    public class QuantumIdentifier
+    public class FileProcessor
     {
         string connectionString = "Data Source=localhost;Initial Catalog=WCFService;Integrated Security=SSPI;";
         int fileId;
