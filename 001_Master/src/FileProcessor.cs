@@ -19,7 +19,7 @@ namespace Master
             int count = 0;
             try
             {
-                using (System.IO.StreamReader file = new System.IO.StreamReader(fileName))
+                using (StreamReader file = new StreamReader(fileName))
                 {
                     while ((line = file.ReadLine()) != null)
                     {
