@@ -9,8 +9,8 @@ mysql < db/WCFService.sql || exit 1
 work=$(mktemp -d)
 mkfifo "$work/stdin"
 # Each service reads standard input from the fifo: it stays open while this script holds fd 3.
-mono 002_Worker/bin/Debug/net48/Worker.exe < "$work/stdin" > "$work/worker.log" 2>&1 & worker=$!
-mono 001_Master/bin/Debug/net48/Master.exe < "$work/stdin" > "$work/master.log" 2>&1 & master=$!
+mono Worker/bin/Debug/net48/Worker.exe < "$work/stdin" > "$work/worker.log" 2>&1 & worker=$!
+mono Master/bin/Debug/net48/Master.exe < "$work/stdin" > "$work/master.log" 2>&1 & master=$!
 exec 3> "$work/stdin"
 trap 'kill $worker $master 2> /dev/null; rm -rf "$work"' EXIT
 for port in 8001 8000; do
